@@ -1,9 +1,7 @@
-using TelvezaApiClient;
-using DevExpress.Utils.CommonDialogs.Internal;
+using static TalmeZo.TelvezaApiClient;
 using Newtonsoft.Json;
 using RestSharp;
 using System;
-using EntityFramework2.Lib;
 using Microsoft.EntityFrameworkCore;
 
 namespace TalmeZo

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 using System.Text;
-using TelvezaApiClient;
+using static TalmeZo.TelvezaApiClient;
 using TalmeZo.DataAdapters.DbfAdapter;
 using TalmeZo.DataAdapters.DbfAdapter.Models;
 using TalmeZo.Properties;
@@ -400,7 +400,7 @@ public partial class MainForm : XtraForm
 
             // FileShare.ReadWrite lets the file be read while another program, such as Excel,
             // holds it open for writing.
-            await using var memStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var memStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             await ReadExcelFileAsync(memStream, priceDecimalPlaces, maxPriceDecimalPlaces, ronPriceDecimalPlaces);
 
@@ -487,7 +487,7 @@ public partial class MainForm : XtraForm
             
             // This exception is reported to Sentry and also gets its own retry message instead of
             // the full exception text.
-            if (ex is AnafWebserviceMaintenanceException)
+            if (ex is ExcelInvoicesProcessor.Lib.CustomExceptions.AnafWebserviceMaintenanceException)
             {
                 XtraMessageBox.Show($"The ANAF (National Tax Authority) webservice for retrieving company information is not working properly at this time. Please retry this operation later! (ID {sentryId})");
 
@@ -626,8 +626,8 @@ public partial class MainForm : XtraForm
                 // name is derived from the JSON path so that each pair always shares a base name.
                 var jsonEntryPath = $"{Path.GetFileNameWithoutExtension(outcome.SanitizedFileName)}_{outcome.ExcelExtractedData.InvoiceClientData.Cui}_{outcome.ExcelExtractedData.InvoiceData.HeaderData.InvoiceNumber}.json";
 
-                jsonEntryPath = jsonEntryPath.RemoveDiacritics();
-                jsonEntryPath = jsonEntryPath.SanitizeString();
+                jsonEntryPath = StringProcessor.RemoveDiacritics(jsonEntryPath);
+                jsonEntryPath = StringProcessor.SanitizeString(jsonEntryPath);
 
                 var jsonOutFilePath = Path.Combine(outPath, jsonEntryPath);
 
@@ -871,7 +871,7 @@ public partial class MainForm : XtraForm
                 // returned is kept for the decision form.
                 foreach (var invoice in invoicesToCheck)
                 {
-                    var list = await TelvezaApiClient.TelvezaApiClient.LookupExistingInvoicesAsync(returnTag.Item1, returnTag.Item2, returnTag.Item3, invoice);
+                    var list = await TelvezaApiClient.LookupExistingInvoicesAsync(returnTag.Item1, returnTag.Item2, returnTag.Item3, invoice);
 
                     if (list.Count == 0) filteredMappingData.Add(invoice.SourceObject);
                     else alreadyPresentItems.Add((invoice, list[0]));
@@ -899,7 +899,7 @@ public partial class MainForm : XtraForm
 
             using (var handle = SplashScreenManager.ShowOverlayForm(this))
             {
-                var uploadCounts = await TelvezaApiClient.TelvezaApiClient.UploadFilesAsync(Program.SqliteConnString, returnTag.Item1, returnTag.Item2, returnTag.Item3, filteredMappingData);
+                var uploadCounts = await TelvezaApiClient.UploadFilesAsync(Program.SqliteConnString, returnTag.Item1, returnTag.Item2, returnTag.Item3, filteredMappingData);
 
                 var sb = new StringBuilder($"Successfully uploaded: {uploadCounts.successCount} invoices out of {filteredMappingData.Count}");
                 
@@ -1261,7 +1261,7 @@ public partial class MainForm : XtraForm
                 if (!int.TryParse(rtdRonPriceDecimalsSetting?.SettingValue, out ronPriceDecimalPlaces)) ronPriceDecimalPlaces = 10;
             }
 
-            await using var memStream = new MemoryStream(excelBytes);
+            using var memStream = new MemoryStream(excelBytes);
 
             await ReadExcelFileAsync(memStream, priceDecimalPlaces, maxPriceDecimalPlaces, ronPriceDecimalPlaces);
 

@@ -29,7 +29,7 @@ internal class TelvezaApiClient
     /// counts of accepted, rejected and unmatched files. Throws if any container has no generated
     /// XML, before anything is sent or stored.
     /// </summary>
-    public static async Task<(int, int, int)> UploadFilesAsync(string sqliteConnString, string baseUrl, string apiKeyId,
+    public static async Task<(int successCount, int errorCount, int unknownCount)> UploadFilesAsync(string sqliteConnString, string baseUrl, string apiKeyId,
         string apiSecret, List<UblMappingContainer> containers)
     {
         if (containers.Any(c => c.GeneratedXml == null))
