@@ -64,7 +64,8 @@ internal class SupplierDetailsForm : XtraForm
     private void AddRow(string caption, Control editor)
     {
         editor.Dock = DockStyle.Fill;
-        _table.Controls.Add(new LabelControl { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
+        _table.RowStyles.Add(new RowStyle(SizeType.Absolute, 30));
+        _table.Controls.Add(new LabelControl { Text = caption, Anchor = AnchorStyles.Left });
         _table.Controls.Add(editor);
     }
 

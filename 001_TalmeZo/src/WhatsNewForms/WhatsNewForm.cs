@@ -17,6 +17,7 @@ public class WhatsNewForm : XtraForm
         var text = new LabelControl
         {
             Dock = DockStyle.Fill,
+            AutoSizeMode = LabelAutoSizeMode.None,
             Padding = new Padding(12),
             Text = "What's new in this version:\r\n\r\n" +
                    " - Invoices issued on or after 1 August 2025 are checked against the new VAT rates (21% / 11% / 0%), and " +
