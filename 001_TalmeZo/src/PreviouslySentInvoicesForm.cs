@@ -32,8 +32,6 @@ public partial class PreviouslySentInvoicesForm : XtraForm
                 .OrderByDescending(x => x.Id)
                 .ToListAsync();
 
-            // UploadIndex and DownloadIndex are not copied, so their grid columns always show
-            // empty.
             previouslySentInvoicesFormGridModelBindingSource.DataSource = data
                 .Select(x => new PreviouslySentInvoicesFormGridModel()
                 {
@@ -49,6 +47,8 @@ public partial class PreviouslySentInvoicesForm : XtraForm
                     UploadError = x.UploadError,
                     FileJsonData = x.FileJsonData,
                     FileXmlData = x.FileXmlData,
+                    UploadIndex = x.UploadIndex,
+                    DownloadIndex = x.DownloadIndex,
                     IsDownloaded = x.IsDownloaded,
                 })
                 .ToList();
