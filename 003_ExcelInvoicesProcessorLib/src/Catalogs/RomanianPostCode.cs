@@ -21,5 +21,19 @@ public class RomanianPostCode
     /// <summary>
     /// Shared read-only catalog of all entries.
     /// </summary>
-    public static readonly ReadOnlyCollection<RomanianPostCode> PostCodes;
+    public static readonly ReadOnlyCollection<RomanianPostCode> PostCodes = ReadCatalog();
+
+    /// <summary>
+    /// Reads the embedded RomanianPostCodes.csv: a header line, then CodPostal;CodJudet;Localitate;DenumireArtera.
+    /// The catalog is partial; lines can be appended to the file.
+    /// </summary>
+    private static ReadOnlyCollection<RomanianPostCode> ReadCatalog()
+    {
+        using var stream = typeof(RomanianPostCode).Assembly.GetManifestResourceStream("ExcelInvoicesProcessor.Lib.Catalogs.RomanianPostCodes.csv")!;
+        using var reader = new StreamReader(stream);
+        return reader.ReadToEnd().Split('\n').Skip(1).Where(l => l.Trim().Length > 0)
+            .Select(l => l.Trim().Split(';'))
+            .Select(f => new RomanianPostCode { CodPostal = f[0], CodPostalNumeric = int.Parse(f[0]), CodJudet = f[1], Localitate = f[2], DenumireArtera = f[3] })
+            .ToList().AsReadOnly();
+    }
 }

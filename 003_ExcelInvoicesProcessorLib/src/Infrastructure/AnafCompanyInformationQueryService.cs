@@ -1,5 +1,4 @@
 using ExcelInvoicesProcessor.Lib.CustomExceptions;
-using ExcelInvoicesProcessor.Lib.Interfaces;
 using ExcelInvoicesProcessor.Lib.Models;
 using ExcelInvoicesProcessor.Lib.Outcomes;
 using Newtonsoft.Json;
@@ -19,10 +18,10 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
 
         private readonly static HttpClient HttpClient = new();
         /// <summary>
-        /// National tax authority VAT payer endpoint; requests are posted as a JSON array of ID and
-        /// date pairs.
+        /// National tax authority VAT payer endpoint, or the address in ANAF_BASE_URL when set;
+        /// requests are posted as a JSON array of ID and date pairs.
         /// </summary>
-        private readonly string _anafBaseUrl = "https://webservicesp.anaf.ro/api/PlatitorTvaRest/v9/tva";
+        private readonly string _anafBaseUrl = Environment.GetEnvironmentVariable("ANAF_BASE_URL") ?? "https://webservicesp.anaf.ro/api/PlatitorTvaRest/v9/tva";
 
         public AnafCompanyInformationQueryService()
         {
@@ -140,6 +139,7 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
                         EsteInregistratTvaLaIncasare = s.EsteInregistratTvaLaIncasare,
                         EsteInactiv = s.EsteInactiv,
                         EsteInregistratEFactura = s.EsteInregistratEFactura,
+                        StareInregistrare = s.StareInregistrare,
                         Judet = (judet ?? "").Trim(),
                         Localitate = (localitate ?? "").Trim(),
                         CodAuto = (codAuto ?? "").Trim(),

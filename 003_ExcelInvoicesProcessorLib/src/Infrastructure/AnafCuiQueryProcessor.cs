@@ -1,4 +1,3 @@
-using ExcelInvoicesProcessor.Lib.Interfaces;
 using ExcelInvoicesProcessor.Lib.Outcomes;
 
 namespace ExcelInvoicesProcessor.Lib.Infrastructure

@@ -53,7 +53,7 @@ public class ExcelDataProcessor(IDataValidator dataValidator) : IExcelDataProces
         }
 
         // Otherwise scan the address: try the shorter 5-digit runs first, then longer ones.
-        return PostcodeInTextRegex.Matches(street)
+        return PostcodeInTextRegex.Matches(street).Cast<Match>()
             .Select(x => x.Value)
             .OrderBy(x => x.Length)
             .ThenBy(x => x, StringComparer.Ordinal)
