@@ -140,6 +140,18 @@ public class ExcelInvoiceTests
         Assert.Equal(error, Error(await Process(Row(vatBase: vatBase, vat: vat))));
     }
 
+    [Fact]
+    public async Task BlankCurrencyCode_IsProcessedAndMappedInRon()
+    {
+        var blank = Row(invoice: "F-101");
+        blank[12] = null;
+
+        var processed = (await Process(Row(), blank)).ProcessedExcelExtractedData;
+
+        Assert.Equal(["F-100", "F-101"], processed.Select(x => x.InvoiceData.HeaderData.InvoiceNumber));
+        Assert.Equal("RON", Map(processed.Last(), BuyerInRegistry).DocumentCurrencyCode.Value);
+    }
+
     [Theory]
     [InlineData("14587232", true, false)]
     [InlineData("ro14587232", true, false)]

@@ -398,7 +398,7 @@ public class ExcelDataProcessor(IDataValidator dataValidator) : IExcelDataProces
 
             // Example: 2.345678 EUR at rate 4.97 with 4 places gives 11.6580.
             tempLine.RonPricePerUnit = tempLine.OriginalPricePerUnit == 0 ? 0 : GetRoundedDecimal(tempLine.OriginalPricePerUnit * item.CurrencyRate, priceDecimalPlacesUsed);
-            tempLine.CurrencyCode = item.CurrencyCode.Trim();
+            tempLine.CurrencyCode = item.CurrencyCode?.Trim() ?? "";
 
             tempLine.VatPercent = GetRoundedDecimal(item.VatPercent, 0);
             tempLine.OriginalTotalWithoutVatValue = GetRoundedDecimal(item.VatBase, 2);
