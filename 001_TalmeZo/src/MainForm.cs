@@ -269,8 +269,7 @@ public partial class MainForm : XtraForm
             }
 
             // The issue date splits the check at 1 August 2025. On or after that date, any rate
-            // outside 0/11/21 warns. Before it, the rates 11 or 21 warn, but a 0 rate does not,
-            // because 0 is in the list and only counts on the later side.
+            // outside 0/11/21 warns. Before it, only the rates 11 or 21 warn.
             decimal[] postAug25VatRates = [0, 11, 21];
 
             if (_excelOutcome.ProcessedExcelExtractedData.Any(x => x.InvoiceData.HeaderData.InvoiceIssuedDate >= new DateTime(2025, 8, 1) && x.InvoiceLines.Any(l => !postAug25VatRates.Contains(l.VatPercent))))
@@ -278,7 +277,7 @@ public partial class MainForm : XtraForm
                 XtraMessageBox.Show(this, "Notice that some invoice lines for invoices issued AFTER 1st of August 2025 have VAT percentages other than 21% / 11% / 0%. Make sure that this is expected (e.g. for returns on sales before the VAT rate change).");
             }
             
-            if (_excelOutcome.ProcessedExcelExtractedData.Any(x => x.InvoiceData.HeaderData.InvoiceIssuedDate < new DateTime(2025, 8, 1) && x.InvoiceLines.Any(l => postAug25VatRates.Contains(l.VatPercent))))
+            if (_excelOutcome.ProcessedExcelExtractedData.Any(x => x.InvoiceData.HeaderData.InvoiceIssuedDate < new DateTime(2025, 8, 1) && x.InvoiceLines.Any(l => l.VatPercent is 11 or 21)))
             {
                 XtraMessageBox.Show(this, "Notice that some invoice lines for invoices issued BEFORE 1st of August 2025 have VAT percentages of either 21% or 11%. This is probably an error, make sure your input data is correct!");
             }
