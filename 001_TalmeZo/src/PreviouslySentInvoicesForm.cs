@@ -93,20 +93,22 @@ public partial class PreviouslySentInvoicesForm : XtraForm
             var settingsObj = JsonConvert.DeserializeObject<TelvezaApiCredentialsAppSetting>(dbSetting.SettingValue)
                               ?? throw new Exception("The connection details are invalid and need to be re-entered");
 
-            // The grid is not reloaded here, so refreshed rows appear only after the form is
-            // reopened.
             await new TelvezaInfoGetter().GetInfoAsync(Program.SqliteConnString, settingsObj.RootUrl, settingsObj.ApiKey, settingsObj.ApiSecret);
         }
         catch (Exception exception)
         {
             var eventId = Sentry.SentrySdk.CaptureException(exception);
             XtraMessageBox.Show($"The data could not be accessed. Error: {exception}\r\nError ID: {eventId}");
+            return;
         }
         finally
         {
             Enabled = true;
             UseWaitCursor = false;
         }
+
+        // Reloads the grid the way the window's Shown handler does, so the refreshed rows show.
+        PreviouslySentInvoicesForm_Shown(sender, e);
     }
 
     /// <summary>
