@@ -15,9 +15,8 @@ public class InvoicesBuilder
         var facturiDictionary = db.FacturaList.ToDictionary(x => x.NRFACTURA);
         var produsDictionary = db.ProdusList.ToDictionary(x => x.CODMATPROD.ToLowerInvariant());
         var clientDictionary = db.ClientList.ToDictionary(x => x.COD);
-        // The key is plain concatenation, so year 2024, month 1, invoice 12 gives the same
-        // "2024112" as month 11, invoice 2.
-        var explicatiePozitieDictionary = db.ExplicatiePozitieList.ToDictionary(x => $"{x.ANUL}{x.LUNA}{x.NRFACTURA}{x.POZITIA}");
+        // The key is the year, month, invoice number and position together.
+        var explicatiePozitieDictionary = db.ExplicatiePozitieList.ToDictionary(x => (x.ANUL, x.LUNA, x.NRFACTURA, x.POZITIA));
         
         return db.PozitieFacturaList
             .GroupBy(x => x.NRFACTURA, (nrFactura, pozitieItems) =>
@@ -30,7 +29,7 @@ public class InvoicesBuilder
                 {
                     Pozitie = x,
                     Produs = !string.IsNullOrWhiteSpace(x.COD.ToLowerInvariant()) ? produsDictionary[x.COD.ToLowerInvariant()] : null,
-                    ExplicatiePozitie = explicatiePozitieDictionary.GetValueOrDefault($"{x.ANUL}{x.LUNA}{x.NRFACTURA}{x.POZITIA}")
+                    ExplicatiePozitie = explicatiePozitieDictionary.GetValueOrDefault((x.ANUL, x.LUNA, x.NRFACTURA, x.POZITIA))
                 }).ToList();
 
                 var client = clientDictionary[factura.CLIENT];

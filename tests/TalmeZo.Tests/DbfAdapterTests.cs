@@ -8,7 +8,9 @@ namespace TalmeZo.Tests;
 public class DbfAdapterTests
 {
     /// <summary>
-    /// The six tables for invoice AB123 in RON (its second line deleted) and invoice 2 in EUR.
+    /// The six tables for invoice AB123 in RON (its second line deleted) and invoice 2 in EUR, with
+    /// two more line notes whose year, month, invoice and position run together alike (2024, 1, 12, 1
+    /// and 2024, 11, 2, 1).
     /// </summary>
     private static string WriteFolder()
     {
@@ -27,7 +29,7 @@ public class DbfAdapterTests
             [DbfWriter.Deleted, 1, 2, 2024, 3, "TG02", "Ţiglă", "BUC", 10, 5, 50, 19, 9.5m, null, null, null],
             [1, 3, 2024, 3, "TG02", "Ţiglă", "BUC", 20, 4, 80, 19, 15.2m, null, null, null],
             [2, 1, 2024, 3, "SV", "Servicii", "ORE", 10, 49.75m, 497.5m, 19, 94.53m, 10, 100, 19]);
-        Write("XEXPLPOZ.DBF", "ANUL N4, LUNA N2, NRFACTURA N8, POZITIA N3, RAND01 C40", [2024, 3, 1, 1, "Paletizat"]);
+        Write("XEXPLPOZ.DBF", "ANUL N4, LUNA N2, NRFACTURA N8, POZITIA N3, RAND01 C40", [2024, 3, 1, 1, "Paletizat"], [2024, 1, 12, 1, "Ianuarie"], [2024, 11, 2, 1, "Noiembrie"]);
         return folder;
     }
 
