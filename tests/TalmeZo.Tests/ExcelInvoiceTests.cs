@@ -102,6 +102,7 @@ public class ExcelInvoiceTests
 
     [Theory]
     [InlineData(29, 2, "Wrong", "Header cell C with value 'Wrong' does not match expected header 'TaxNumber/PIN'")]
+    [InlineData(29, 9, "Price", "Header cell J with value 'Price' does not match expected header 'Quantity'")]
     [InlineData(17, 0, "Client name", "Some fields are missing from the header")]
     [InlineData(29, 0, "client  NAME", null)]
     public async Task Header_IsCheckedBeforeAnyRow(int columns, int column, string value, string? error)

@@ -90,7 +90,7 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
                     // A body containing "lucrare" or a non-JSON content type is treated as the
                     // service being down for maintenance, surfaced as its own exception type.
                     if (rawResponse.Contains("lucrare", StringComparison.InvariantCultureIgnoreCase)
-                    || httpResponse.Headers.Any(h => h.Key.Equals("Content-Type", StringComparison.InvariantCultureIgnoreCase) && !h.Value.Any(v => v.Equals("application/json", StringComparison.InvariantCultureIgnoreCase)))
+                    || httpResponse.Content.Headers.ContentType is { } contentType && !contentType.MediaType.Equals("application/json", StringComparison.InvariantCultureIgnoreCase)
                     )
                     {
                         throw new AnafWebserviceMaintenanceException(e);

@@ -74,8 +74,8 @@ public class ExcelDataExtractor : IExcelDataExtractor
             var normalizedHeaderColumnName = new String(hdvalue.Where(ch => !Char.IsWhiteSpace(ch)).ToArray());
 
             // Spaces are removed on both sides and case is ignored. The cell value is compared
-            // against the whole set of expected names.
-            bool headerMatchesExpected = headerValues.Any(x => x.Equals(normalizedHeaderColumnName, StringComparison.InvariantCultureIgnoreCase));
+            // against the expected name at its position, because the rows are read by position.
+            bool headerMatchesExpected = headerValues[i].Equals(normalizedHeaderColumnName, StringComparison.InvariantCultureIgnoreCase);
 
             if (headerMatchesExpected == false)
             {

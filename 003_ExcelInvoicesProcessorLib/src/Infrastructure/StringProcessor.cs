@@ -26,8 +26,8 @@ public static class StringProcessor
 
     public static string SanitizeString(string value) 
     { 
-        // Inside the class, " - ." is a range from space to dot, so characters such as '!', '#',
-        // '(' and ',' also survive.
+        // Inside the class, " - " is a range from space to space, so only letters, digits, spaces
+        // and dots are kept; '-' and every other character become '_'.
         var pattern= @"[^a-zA-Z0-9 - .]";
 
         // valid filename characters as per https://en.wikipedia.org/wiki/Filename

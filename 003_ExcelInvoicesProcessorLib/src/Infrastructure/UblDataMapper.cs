@@ -282,7 +282,7 @@ public class UblDataMapper : IUblDataMapper
                 throw new Exception("City name is not retrieved from ANAF and the provided value is not valid when the county code is 'B' for invoice " + invoice.ID.Value);
             }
         }
-        else
+        else if (!hasFilledInCountyFromAnafData || buyerCountrySubentity == "B")
         {
             // ANAF has returned a valid county car plate code, now try to get a valid city name
             city = GetCityName(dataInvoiceClientData, anafData);
