@@ -70,6 +70,7 @@ namespace TalmeZo
                 }
 
                 var ublGenerator = new UblGenerator();
+                var regenerated = new List<(AlreadyPresentInvoiceContainer Container, byte[] Xml)>();
 
                 using (SplashScreenManager.ShowOverlayForm(this))
                 {
@@ -106,16 +107,14 @@ namespace TalmeZo
                                     tweakedInvoice.InvoiceTypeCode.Value = "384";
                                 }
 
-                                // GeneratedXml is overwritten in place, so a second pass over the
-                                // same container would start from the already tweaked XML and add
-                                // another note.
-                                invoice.Container.Invoice.SourceObject.GeneratedXml = await ublGenerator.GenerateInvoiceXmlContent(tweakedInvoice);
-                                // TweakedInvoice is set only for rows chosen for upload. Skipped
-                                // rows keep whatever value they already had.
-                                invoice.Container.TweakedInvoice = invoice.Container.Invoice.SourceObject;
+                                // GeneratedXml is overwritten only after every row is regenerated,
+                                // so a failing row leaves all of them as they were.
+                                regenerated.Add((invoice.Container, await ublGenerator.GenerateInvoiceXmlContent(tweakedInvoice)));
                             }
                         }
-                        catch
+                        // Only a stored credit note is regenerated as one; any other failure is
+                        // reported as it is.
+                        catch when (new XmlSerializer(typeof(CreditNoteType)).CanDeserialize(System.Xml.XmlReader.Create(new StringReader(Encoding.UTF8.GetString(originalXml)))))
                         {
                             var xmlContent = Encoding.UTF8.GetString(originalXml);
 
@@ -133,11 +132,18 @@ namespace TalmeZo
                                 var notes = new List<NoteType>(tweakedCreditNote.Note ?? Array.Empty<NoteType>()) { noteToAdd };
                                 tweakedCreditNote.Note = notes.ToArray();
 
-                                invoice.Container.Invoice.SourceObject.GeneratedXml = await ublGenerator.GenerateCreditNoteXmlContent(tweakedCreditNote);
-                                invoice.Container.TweakedInvoice = invoice.Container.Invoice.SourceObject;
+                                regenerated.Add((invoice.Container, await ublGenerator.GenerateCreditNoteXmlContent(tweakedCreditNote)));
                             }
                         }
                     }
+                }
+
+                // TweakedInvoice is set only for rows chosen for upload. Skipped rows keep whatever
+                // value they already had.
+                foreach (var (container, xml) in regenerated)
+                {
+                    container.Invoice.SourceObject.GeneratedXml = xml;
+                    container.TweakedInvoice = container.Invoice.SourceObject;
                 }
 
                 // OK is returned only after every selected row has been regenerated. Any exception

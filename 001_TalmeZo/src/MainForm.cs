@@ -298,12 +298,13 @@ public partial class MainForm : XtraForm
         // Set the title so that it contains the number of invoices
         layoutControlGroup1.Text = $"Import data invoices ({list.Count})";
 
-        if (errorRows.Count >= 0)
+        if (errorRows.Count > 0)
         {
             // Enable the errors tab
             layoutControlGroup2.PageEnabled = true;
-            layoutControlGroup2.Text = $"Import data errors ({errorRows.Count})";
         }
+
+        layoutControlGroup2.Text = $"Import data errors ({errorRows.Count})";
 
         formErrorGridItemBindingSource.ResetBindings(false);
 
@@ -555,10 +556,6 @@ public partial class MainForm : XtraForm
                     _anafCuiDetailsOutcomes
                 );
 
-                // The JSON is serialized before this run's mapping outcome and XML are stored on
-                // the container. It therefore holds whatever those fields held before this call.
-                var generatedJson = JsonConvert.SerializeObject(processedOutcome, Newtonsoft.Json.Formatting.Indented);
-
                 byte[] generateInvoiceXmlContent;
 
                 try
@@ -577,8 +574,10 @@ public partial class MainForm : XtraForm
                 }
 
                 processedOutcome.UblMappingOutcome = mappingOutcome;
-                processedOutcome.JsonExport = generatedJson;
                 processedOutcome.GeneratedXml = generateInvoiceXmlContent;
+                // The JSON is serialized after this run's mapping outcome and XML are stored on the
+                // container, so it matches the XML that is exported beside it.
+                processedOutcome.JsonExport = JsonConvert.SerializeObject(processedOutcome, Newtonsoft.Json.Formatting.Indented);
             }
 
             _exportXmlData.Enabled = true;

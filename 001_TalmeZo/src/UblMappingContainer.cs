@@ -16,6 +16,7 @@ internal class UblMappingContainer
     public string JsonFileName { get; set; }
     public List<FormGridItem> FormGridItems { get; set; } = new();
     public UblMappingOutcome? UblMappingOutcome { get; set; }
+    [Newtonsoft.Json.JsonIgnore]
     public string? JsonExport { get; set; }
     public byte[]? GeneratedXml { get; set; }
 

@@ -172,6 +172,7 @@ public class ExcelInvoiceTests
     [InlineData("1800101220011", null, "Str. Apolodor 17, 050741", null, null, "B|SECTOR5|RO|1800101220011")]
     [InlineData("1800101220011", "SECTOR2", "Str. Izvor, 50564", null, null, "B|SECTOR5|RO|1800101220011")]
     [InlineData("1800101220011", "Cluj", "Str. Motilor 1", "400001", null, "CJ|Cluj|RO|1800101220011")]
+    [InlineData("1800101220011", "Targu Mures", "Str. Gheorghe Doja 5", "MS", null, "MS|Targu Mures|RO|1800101220011")]
     [InlineData("0000000000000", "Cluj-Napoca", "Str. Motilor 1", "cj", "RO", "CJ|Cluj-Napoca|RO|0")]
     [InlineData("1800101220011", null, "Str. Necunoscuta 1", null, null, "a valid Romanian postcode has to be given")]
     [InlineData("ext_DE123456789", "Berlin", "Hauptstr. 1", null, "DE", "|Berlin|DE|9")]
