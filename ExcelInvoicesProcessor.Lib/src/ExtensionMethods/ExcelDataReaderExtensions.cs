@@ -18,7 +18,7 @@ internal static class ExcelDataReaderExtensions
         {
             try
             {
-                return Convert.ToDecimal(reader.GetDecimal(column));
+                return reader.GetDecimal(column);
             }
             catch
             {

@@ -114,7 +114,7 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
                 return null;
             }
 
-            var outcome = new AnafCompanyInformationQueryOutcome()
+            return new AnafCompanyInformationQueryOutcome()
             {
                 Found = parsedResults.Found.Select(s =>
                 {
@@ -150,8 +150,6 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
                 NotFound = parsedResults.NotFound,
                 RawResponse = rawResponse,
             };
-
-            return outcome;
         }
     }
 }

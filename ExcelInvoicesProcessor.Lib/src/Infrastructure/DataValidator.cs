@@ -19,7 +19,7 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
             }
 
             // Control key digits, consumed from the right.
-            var shiftRight = 753217532;
+            var controlKey = 753217532;
 
             // Parse to int64.
             if (!long.TryParse(cui, out var cuiInt))
@@ -40,9 +40,9 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
             {
                 // Weights are paired with digits from the right, so a shorter CUI uses only the
                 // rightmost weights.
-                sum += rest % 10 * (shiftRight % 10);
+                sum += rest % 10 * (controlKey % 10);
                 rest = rest / 10;
-                shiftRight = shiftRight / 10;
+                controlKey = controlKey / 10;
             }
 
             // The check digit is sum*10 mod 11, with 10 mapped to 0.
@@ -56,13 +56,12 @@ namespace ExcelInvoicesProcessor.Lib.Infrastructure
             return controlDigit == controlDigitCalculated;
         }
 
-        public bool IsValidCnpUsingControlKey(string input)
+        public bool IsValidCnpUsingControlKey(string cnp)
         {
             // A CNP must be exactly 13 digits; anything else is rejected.
-            if (string.IsNullOrEmpty(input)) return false;
-            else if (input.All(char.IsDigit) && input.Length == 13)
+            if (string.IsNullOrEmpty(cnp)) return false;
+            else if (cnp.All(char.IsDigit) && cnp.Length == 13)
             {
-                var cnp = input;
                 char s = cnp[0];
                 int year,month,day;
                 string monthStr, dayStr;

@@ -81,7 +81,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
             {
                 // The column letter comes from 'A' plus the index, so index 2 gives 'C'. This only
                 // works for the first 26 columns, and the loop never goes past 18.
-                errors.Add($"Header cell {Convert.ToChar(((int)'A') + i)} with value '{hdvalue}' does not match expected header '{headerValues[i]}'");
+                errors.Add($"Header cell {Convert.ToChar('A' + i)} with value '{hdvalue}' does not match expected header '{headerValues[i]}'");
             }
         }
 
@@ -114,15 +114,15 @@ public class ExcelDataExtractor : IExcelDataExtractor
 
             List<ExcelExtractedData> data = new List<ExcelExtractedData>();
 
-            // startRow tracks the spreadsheet row number of the current line. The header is row 1,
+            // rowNumber tracks the spreadsheet row number of the current line. The header is row 1,
             // and the increment happens first, so the first data row is reported as line 2. This
             // matches what the user sees in the sheet.
-            int startRow = 1;
+            int rowNumber = 1;
             while (reader.Read())
             {
                 try
                 {
-                    startRow++;
+                    rowNumber++;
                     
                     // The first row with an empty column A ends the data. Any rows after it are
                     // only counted, in ExtraLines.
@@ -136,7 +136,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     extractedData.ClientName = RemoveUnprintableChars(Convert.ToString(reader.GetValue(0)) ?? "")!;
                     if (string.IsNullOrWhiteSpace(extractedData.ClientName))
                     {
-                        throw new Exception($"Empty client name at line {startRow}");
+                        throw new Exception($"Empty client name at line {rowNumber}");
                     }
 
                     extractedData.ClientCode = RemoveUnprintableChars(Convert.ToString(reader.GetValue(1)) ?? "")!;
@@ -144,13 +144,13 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     extractedData.Cui = RemoveUnprintableChars(Convert.ToString(reader.GetValue(3)) ?? "")!;
                     if (string.IsNullOrWhiteSpace(extractedData.Cui))
                     {
-                        throw new Exception($"Empty client fiscal identifier at line {startRow}");
+                        throw new Exception($"Empty client fiscal identifier at line {rowNumber}");
                     }
 
                     extractedData.InvoiceNumber = RemoveUnprintableChars(Convert.ToString(reader.GetValue(4)) ?? "")!;
                     if (string.IsNullOrWhiteSpace(extractedData.InvoiceNumber))
                     {
-                        throw new Exception($"Empty invoice number at line {startRow}");
+                        throw new Exception($"Empty invoice number at line {rowNumber}");
                     }
 
                     try
@@ -182,7 +182,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Error reading invoice issue date field at line {startRow}, make sure the column contains Excel date values!\r\n{ex.Message}", ex);
+                        throw new Exception($"Error reading invoice issue date field at line {rowNumber}, make sure the column contains Excel date values!\r\n{ex.Message}", ex);
                     }
 
                     try
@@ -207,13 +207,13 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Error reading invoice due date field at line {startRow}, make sure the column contains Excel date values!\r\n\r\n{ex.Message}", ex); 
+                        throw new Exception($"Error reading invoice due date field at line {rowNumber}, make sure the column contains Excel date values!\r\n\r\n{ex.Message}", ex); 
                     }
 
                     extractedData.ProductName = RemoveUnprintableChars(Convert.ToString(reader.GetValue(7)) ?? "")!;
                     if (string.IsNullOrWhiteSpace(extractedData.ProductName))
                     {
-                        throw new Exception($"Empty product name at line {startRow}");
+                        throw new Exception($"Empty product name at line {rowNumber}");
                     }
 
                     // This field has no empty-string fallback, so an empty cell leaves ProductCode
@@ -226,7 +226,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid quantity value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex); 
+                        throw new Exception($"Invalid quantity value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex); 
                     }
 
                     // MeasurementUnit is optional. An empty cell gives an empty string, not an
@@ -239,7 +239,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid price value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
+                        throw new Exception($"Invalid price value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
                     }
 
                     // GetString returns null for an empty cell, so CurrencyCode may be null.
@@ -247,38 +247,38 @@ public class ExcelDataExtractor : IExcelDataExtractor
 
                     try
                     {
-                        extractedData.CurrencyRate = Convert.ToDecimal(reader.GetDecimalWithFallbacks(13));
+                        extractedData.CurrencyRate = reader.GetDecimalWithFallbacks(13);
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid currency rate value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex); 
+                        throw new Exception($"Invalid currency rate value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex); 
                     }
 
                     try
                     {
-                        extractedData.VatPercent = Convert.ToDecimal(reader.GetDecimalWithFallbacks(14));
+                        extractedData.VatPercent = reader.GetDecimalWithFallbacks(14);
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid VAT percentage value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
+                        throw new Exception($"Invalid VAT percentage value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
                     }
 
                     try
                     {
-                        extractedData.VatBase = Convert.ToDecimal(reader.GetDecimalWithFallbacks(15));
+                        extractedData.VatBase = reader.GetDecimalWithFallbacks(15);
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid VAT base value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
+                        throw new Exception($"Invalid VAT base value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
                     }
 
                     try
                     {
-                        extractedData.VatValue = Convert.ToDecimal(reader.GetDecimalWithFallbacks(16));
+                        extractedData.VatValue = reader.GetDecimalWithFallbacks(16);
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid VAT value at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
+                        throw new Exception($"Invalid VAT value at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
                     }
 
                     try
@@ -288,11 +288,11 @@ public class ExcelDataExtractor : IExcelDataExtractor
                         // on both of those values already being read above.
                         extractedData.TaxInclusiveAmount = reader.IsDBNull(17) || (reader.GetFieldType(17) == typeof(string) && string.IsNullOrWhiteSpace(reader.GetString(17)))
                                                            ? extractedData.VatBase + extractedData.VatValue 
-                                                           : Convert.ToDecimal(reader.GetDecimalWithFallbacks(17));
+                                                           : reader.GetDecimalWithFallbacks(17);
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid tax inclusive amount at line {startRow}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
+                        throw new Exception($"Invalid tax inclusive amount at line {rowNumber}, make sure the column contains Excel number values, as decimal separators can be interpreted differently on different computers!\r\n\r\n{ex.Message}", ex);
                     }
 
 
@@ -311,12 +311,12 @@ public class ExcelDataExtractor : IExcelDataExtractor
                             // given" apart from an actual zero amount.
                             extractedData.VatValueLocalCurrency = reader.IsDBNull(19) || (reader.GetFieldType(19) == typeof(string) && string.IsNullOrWhiteSpace(reader.GetString(19)))
                                 ? null
-                                : Convert.ToDecimal(reader.GetDecimalWithFallbacks(19));
+                                : reader.GetDecimalWithFallbacks(19);
                         }
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception($"Invalid VAT value in local currency column value at line {startRow}. If the value is not a decimal number, make sure the cell is empty.", ex);
+                        throw new Exception($"Invalid VAT value in local currency column value at line {rowNumber}. If the value is not a decimal number, make sure the cell is empty.", ex);
                     }
 
                     if (reader.FieldCount > 20)
@@ -386,7 +386,7 @@ public class ExcelDataExtractor : IExcelDataExtractor
                     // Every failure in a row, including the field checks above, stops the whole
                     // import. The message is prefixed with the row number. No partial result is
                     // returned.
-                    throw new Exception($"Error reading data at line {startRow}: {ex.Message}", ex);
+                    throw new Exception($"Error reading data at line {rowNumber}: {ex.Message}", ex);
                 }
             }
 

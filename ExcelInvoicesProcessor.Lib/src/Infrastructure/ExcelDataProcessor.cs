@@ -146,14 +146,12 @@ public class ExcelDataProcessor(IDataValidator dataValidator) : IExcelDataProces
             throw new UblDataMapperException("Invoice has no lines to process for computing the footer values");
         }
 
-        InvoiceFooterData result = new() 
+        return new() 
         {
             TotalWithoutVatValue = lines.Sum(s => s.RonTotalWithoutVatValue),
             TotalVatValue = lines.Sum(s => s.VatValueLocalCurrency),
             TotalValue = lines.Sum(s => s.RonTotalWithoutVatValue + s.VatValueLocalCurrency)
         };
-
-        return result;
     }
 
     // Trims and returns null when the result is empty.
@@ -232,13 +230,13 @@ public class ExcelDataProcessor(IDataValidator dataValidator) : IExcelDataProces
             // Non-digit characters such as an "RO" prefix are dropped before parsing, e.g.
             // "RO123456" -> 123456.
             var cuiOnlyDigits = new string(data.Cui.Where(char.IsDigit).ToArray());
-            if (!long.TryParse(cuiOnlyDigits, out long foo))
+            if (!long.TryParse(cuiOnlyDigits, out long parsedCui))
             {
                 throw new ArgumentException("The CUI '" + data.Cui + "' has no digits");
             }
             else
             {
-                result.Cui = foo;
+                result.Cui = parsedCui;
             }
         }
 

@@ -33,7 +33,6 @@ public static class StringProcessor
         // valid filename characters as per https://en.wikipedia.org/wiki/Filename
         var replacement = "_";
         // Spaces are replaced before the regex runs, because the pattern itself would keep them.
-        string sanitized = Regex.Replace(value.Replace(" ", "_"), pattern, replacement);
-        return sanitized;
+        return Regex.Replace(value.Replace(" ", "_"), pattern, replacement);
     }
 }

@@ -224,8 +224,8 @@ public class UblDataMapper : IUblDataMapper
             throw new Exception("Street address not provided in input data and not found in the data provided by ANAF for invoice " + invoice.ID.Value);
         }
         // Text beyond 150 characters moves to the additional street name, and anything past 300 is
-        // dropped. A 400-character street gives 150 + 150. Line 323 then shortens the second part
-        // to 100.
+        // dropped. A 400-character street gives 150 + 150. The postal address below then shortens
+        // the second part to 100.
         string? additionalStreetName = null;
         if (street.Length > 150)
         {
@@ -277,28 +277,28 @@ public class UblDataMapper : IUblDataMapper
         {
             // Without a registry county, a Bucharest city must look like "SECTOR" plus a digit
             // 1-6, seven characters in all. The check ignores case, and "Sector3" passes.
-            if (buyerCountryCode == CountryValue && buyerCountrySubentity == "B" && (!city.StartsWith(BucurestiCityNamePrefix, StringComparison.OrdinalIgnoreCase) || !new[] { '1', '2', '3', '4', '5', '6' }.Contains(city[city.Length - 1]) || city.Length != 7))
+            if (buyerCountryCode == CountryValue && buyerCountrySubentity == BucurestiCodAuto && (!city.StartsWith(BucurestiCityNamePrefix, StringComparison.OrdinalIgnoreCase) || !new[] { '1', '2', '3', '4', '5', '6' }.Contains(city[city.Length - 1]) || city.Length != 7))
             {
                 throw new Exception("City name is not retrieved from ANAF and the provided value is not valid when the county code is 'B' for invoice " + invoice.ID.Value);
             }
         }
-        else if (!hasFilledInCountyFromAnafData || buyerCountrySubentity == "B")
+        else if (!hasFilledInCountyFromAnafData || buyerCountrySubentity == BucurestiCodAuto)
         {
             // ANAF has returned a valid county car plate code, now try to get a valid city name
             city = GetCityName(dataInvoiceClientData, anafData);
         }
-        if (buyerCountrySubentity == "B" && buyerCountryCode == CountryValue)
+        if (buyerCountrySubentity == BucurestiCodAuto && buyerCountryCode == CountryValue)
         {
             city = city.ToUpperInvariant();
         }
         var allowedBucharestCities = new List<string> { "SECTOR1", "SECTOR2", "SECTOR3", "SECTOR4", "SECTOR5", "SECTOR6" };
         // An invalid Bucharest city is repaired once from the registry when it was not already
         // used. A registry county of "B" gives "SECTOR" plus the registry city code.
-        if (buyerCountrySubentity == "B" && buyerCountryCode == CountryValue && !allowedBucharestCities.Contains(city) && !hasFilledInCountyFromAnafData && anafData != null)
+        if (buyerCountrySubentity == BucurestiCodAuto && buyerCountryCode == CountryValue && !allowedBucharestCities.Contains(city) && !hasFilledInCountyFromAnafData && anafData != null)
         {
             hasFilledInCountyFromAnafData = true;
             buyerCountrySubentity = ((anafData.CountyCarPlateCode ?? "").Trim().ToUpperInvariant());
-            city = buyerCountrySubentity == "B" ? BucurestiCityNamePrefix + anafData.CityCode : ((anafData.CityName ?? "").Trim().ToUpperInvariant());
+            city = buyerCountrySubentity == BucurestiCodAuto ? BucurestiCityNamePrefix + anafData.CityCode : ((anafData.CityName ?? "").Trim().ToUpperInvariant());
         }
         if (buyerCountryCode == CountryValue && String.IsNullOrWhiteSpace(buyerCountrySubentity))
         {
@@ -312,7 +312,7 @@ public class UblDataMapper : IUblDataMapper
         }
         // After a registry repair, the city is accepted as is. Without one, only SECTOR1 to
         // SECTOR6 pass for Bucharest.
-        if (buyerCountrySubentity == "B" && buyerCountryCode == CountryValue && !allowedBucharestCities.Contains(city) && !hasFilledInCountyFromAnafData)
+        if (buyerCountrySubentity == BucurestiCodAuto && buyerCountryCode == CountryValue && !allowedBucharestCities.Contains(city) && !hasFilledInCountyFromAnafData)
         {
             throw new Exception("Buyer city name is not valid for Bucharest, Romania (should be one of SECTOR1, SECTOR2, ..., SECTOR6) for invoice " + invoice.ID.Value);
         }

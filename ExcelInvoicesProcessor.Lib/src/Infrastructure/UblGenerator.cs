@@ -10,9 +10,9 @@ using System.Threading.Tasks;
 
 public class UblGenerator : IUblGenerator
 {
-    private const string CecRule = "urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2";
-    private const string CbcRule = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
-    private const string CacRule = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
+    private const string CecNamespace = "urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2";
+    private const string CbcNamespace = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
+    private const string CacNamespace = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
     
     /// <summary>
     /// Serializes a credit note to UBL XML bytes; any serializer failure is wrapped in
@@ -25,9 +25,9 @@ public class UblGenerator : IUblGenerator
             // Fixed prefixes for the UBL extension, basic and aggregate namespaces so elements
             // come out as cec:, cbc: and cac: instead of generated prefixes.
             var ns = new XmlSerializerNamespaces();
-            ns.Add("cec", CecRule);
-            ns.Add("cbc", CbcRule);
-            ns.Add("cac", CacRule);
+            ns.Add("cec", CecNamespace);
+            ns.Add("cbc", CbcNamespace);
+            ns.Add("cac", CacNamespace);
             
             var serializer = new XmlSerializer(typeof(CreditNoteType));
             using var stream = new MemoryStream();
@@ -53,9 +53,9 @@ public class UblGenerator : IUblGenerator
         try
         {
             var ns = new XmlSerializerNamespaces();
-            ns.Add("cec", CecRule);
-            ns.Add("cbc", CbcRule);
-            ns.Add("cac", CacRule);
+            ns.Add("cec", CecNamespace);
+            ns.Add("cbc", CbcNamespace);
+            ns.Add("cac", CacNamespace);
             
             var serializer = new XmlSerializer(typeof(InvoiceType));
             using var stream = new MemoryStream();
