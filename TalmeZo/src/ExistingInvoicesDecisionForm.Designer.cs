@@ -33,7 +33,7 @@ namespace TalmeZo
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
             this.existingInvoicesDecisionFormModelBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.advBandedGridView1 = new DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView();
-            this.gridBand99 = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
+            this.gridBand1 = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
             this.colInvoiceNumber = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this.colTelvezaInvoiceNumber = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this.gridBand4 = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
@@ -94,7 +94,7 @@ namespace TalmeZo
             // advBandedGridView1
             // 
             this.advBandedGridView1.Bands.AddRange(new DevExpress.XtraGrid.Views.BandedGrid.GridBand[] {
-            this.gridBand99,
+            this.gridBand1,
             this.gridBand4,
             this.gridBand5,
             this.gridBand6,
@@ -130,14 +130,14 @@ namespace TalmeZo
             this.advBandedGridView1.Name = "advBandedGridView1";
             this.advBandedGridView1.OptionsEditForm.PopupEditFormWidth = 933;
             // 
-            // gridBand99
+            // gridBand1
             // 
-            this.gridBand99.Caption = "Invoice Number";
-            this.gridBand99.Columns.Add(this.colInvoiceNumber);
-            this.gridBand99.Columns.Add(this.colTelvezaInvoiceNumber);
-            this.gridBand99.Name = "gridBand99";
-            this.gridBand99.VisibleIndex = 0;
-            this.gridBand99.Width = 151;
+            this.gridBand1.Caption = "Invoice Number";
+            this.gridBand1.Columns.Add(this.colInvoiceNumber);
+            this.gridBand1.Columns.Add(this.colTelvezaInvoiceNumber);
+            this.gridBand1.Name = "gridBand1";
+            this.gridBand1.VisibleIndex = 0;
+            this.gridBand1.Width = 151;
             // 
             // colInvoiceNumber
             // 
@@ -543,7 +543,7 @@ namespace TalmeZo
         private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colShouldUploadAsIs;
         private DevExpress.XtraEditors.SimpleButton _continue;
         private DevExpress.XtraEditors.SimpleButton _cancel;
-        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand99;
+        private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand1;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand4;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand5;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand6;

@@ -400,9 +400,9 @@ public partial class MainForm : XtraForm
 
             // FileShare.ReadWrite lets the file be read while another program, such as Excel,
             // holds it open for writing.
-            using var memStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var fileStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
-            await ReadExcelFileAsync(memStream, priceDecimalPlaces, maxPriceDecimalPlaces, ronPriceDecimalPlaces);
+            await ReadExcelFileAsync(fileStream, priceDecimalPlaces, maxPriceDecimalPlaces, ronPriceDecimalPlaces);
 
             sourceDataPath.Text = $"Data source: {fileName} (Excel)";
         }
@@ -556,14 +556,14 @@ public partial class MainForm : XtraForm
                     _anafCuiDetailsOutcomes
                 );
 
-                byte[] generateInvoiceXmlContent;
+                byte[] generatedXml;
 
                 try
                 {
                     // A failure stops the loop. Invoices already processed keep their new XML,
                     // later ones keep their old values, and the export and upload buttons are left
                     // in their previous state.
-                    generateInvoiceXmlContent = await ublGenerator.GenerateInvoiceXmlContent(mappingOutcome.Invoice);
+                    generatedXml = await ublGenerator.GenerateInvoiceXmlContent(mappingOutcome.Invoice);
                 }
                 catch (Exception ex)
                 {
@@ -574,7 +574,7 @@ public partial class MainForm : XtraForm
                 }
 
                 processedOutcome.UblMappingOutcome = mappingOutcome;
-                processedOutcome.GeneratedXml = generateInvoiceXmlContent;
+                processedOutcome.GeneratedXml = generatedXml;
                 // The JSON is serialized after this run's mapping outcome and XML are stored on the
                 // container, so it matches the XML that is exported beside it.
                 processedOutcome.JsonExport = JsonConvert.SerializeObject(processedOutcome, Newtonsoft.Json.Formatting.Indented);
@@ -735,9 +735,7 @@ public partial class MainForm : XtraForm
             using var wnf = new WhatsNewForm();
             wnf.ShowDialog(this);
             
-            var wnfResult = wnf.Tag as bool?;
-            
-            if (wnfResult == true)
+            if (wnf.Tag is true)
             {
                 Settings.Default.LatestDismissedWhatsNew = 202611191600;
                 Settings.Default.Save();
@@ -1295,22 +1293,22 @@ public partial class MainForm : XtraForm
 
             var fileName = $"Parsed data for Telveza import - {DateTime.Now:yyyy-MM-dd HHmmss}.xlsx";
 
-            using var ofd = new XtraSaveFileDialog();
+            using var sfd = new XtraSaveFileDialog();
 
-            ofd.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
-            ofd.Title = "Choose import file";
+            sfd.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
+            sfd.Title = "Choose import file";
 
-            ofd.AddExtension = true;
-            ofd.OverwritePrompt = true;
-            ofd.RestoreDirectory = true;
-            ofd.FileName = fileName;
+            sfd.AddExtension = true;
+            sfd.OverwritePrompt = true;
+            sfd.RestoreDirectory = true;
+            sfd.FileName = fileName;
 
-            if (ofd.ShowDialog(this) != DialogResult.OK)
+            if (sfd.ShowDialog(this) != DialogResult.OK)
             {
                 return;
             }
 
-            var outputFile = ofd.FileName;
+            var outputFile = sfd.FileName;
 
             var invoiceItemsForExport = itemElements.SelectMany(s => s.InvoiceLines).ToList();
 

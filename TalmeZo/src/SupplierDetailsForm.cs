@@ -76,7 +76,7 @@ internal class SupplierDetailsForm : XtraForm
 
         if (_county.SelectedValue as string == "B")
         {
-            _city.Items.AddRange(BucharestDistrictOption.Options.Select(o => (object)o.Code).ToArray());
+            _city.Items.AddRange(BucharestDistrictOption.Options.Select(o => o.Code).ToArray());
         }
 
         _city.Text = city;

@@ -77,8 +77,7 @@ internal class TelvezaApiClient
             // Add the externalFilesIndexes as a comma-separated query param to the request
             if (externalFilesIndexes.Count > 0)
             {
-                var json = string.Join(",", externalFilesIndexes);
-                request.AddQueryParameter("externalIndexes", json, true);
+                request.AddQueryParameter("externalIndexes", string.Join(",", externalFilesIndexes), true);
             }
 
             var response = await RestClient.ExecutePostAsync(request);
@@ -119,8 +118,8 @@ internal class TelvezaApiClient
                 };
                 // Matching is done by file name only. If two containers share an XmlFileName, both
                 // take the first response item with that name.
-                var firstOrDefault = jsonResponse.FirstOrDefault(x => x.FileName == container.XmlFileName);
-                if (firstOrDefault == null)
+                var responseItem = jsonResponse.FirstOrDefault(x => x.FileName == container.XmlFileName);
+                if (responseItem == null)
                 {
                     missingCount++;
                     model.UploadError = "Nu a fost găsită în listă";
@@ -131,11 +130,11 @@ internal class TelvezaApiClient
 
                 // BatchId and the file unique ID are later needed to fetch details and files for
                 // this upload.
-                model.BatchId = firstOrDefault.BatchId;
-                model.FileId = firstOrDefault.ImportEInvoiceFileUniqueId;
-                if (!string.IsNullOrWhiteSpace(firstOrDefault.Error))
+                model.BatchId = responseItem.BatchId;
+                model.FileId = responseItem.ImportEInvoiceFileUniqueId;
+                if (!string.IsNullOrWhiteSpace(responseItem.Error))
                 {
-                    model.UploadError = firstOrDefault.Error;
+                    model.UploadError = responseItem.Error;
                     errCount++;
                 }
                 else
@@ -250,11 +249,10 @@ internal class TelvezaApiClient
         // The server result is filtered again on the client: the invoice number must match exactly
         // and case-sensitively, and the issue day must be equal. An entry with a null IssuedDate
         // counts as 1 January of year 1, so it never matches a real date.
-        var output = jsonResponse.Where(ii =>
+        return jsonResponse.Where(ii =>
                 ii.InvoiceNumber.Equals(item.InvoiceNumber, StringComparison.InvariantCulture) &&
                 item.InvoiceIssuedDate.Date == ii.IssuedDate.GetValueOrDefault().Date)
             .ToList();
-        return output;
     }
 
     /// <summary>
